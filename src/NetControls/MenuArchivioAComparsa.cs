@@ -213,7 +213,7 @@ Sometimes, you don't even know it happened."
             Point endPoint;
 
             StringFormat StringFormatProps = new StringFormat();
-            if (this.DirezioneTesto == eDirezioneTesto.Standard)
+            if (this.DirezioneTesto == eDirezioneTesto.LeftToRight)
             {
                 endPoint = new Point(startPoint.X, startPoint.Y);
                 if (this._DirezioneMenu == eDirezioneMenu.Vertivale)
@@ -221,7 +221,7 @@ Sometimes, you don't even know it happened."
             }
             else
             {
-                if (this._DirezioneMenu == eDirezioneMenu.Orrizzontale)
+                if (this._DirezioneMenu == eDirezioneMenu.Orizzontale)
                 {
                     // With reversed text the string is drawn from the far corner of its measured
                     // box, so the start point is shifted by the text size; in the vertical case
@@ -236,7 +236,7 @@ Sometimes, you don't even know it happened."
                 }
             }
 
-            if (this._DirezioneMenu == eDirezioneMenu.Orrizzontale)
+            if (this._DirezioneMenu == eDirezioneMenu.Orizzontale)
             {
                 // The control resizes itself to the text plus a 5 pixel margin on each side, with
                 // 2 extra pixels of height; for text measured at 60 x 13 the horizontal tab
@@ -257,7 +257,7 @@ Sometimes, you don't even know it happened."
             int PixelTogliereRect = 1;
             Brush FlowBrush = new SolidBrush(Color.Black);
             Point[] DisegnaMenu = new Point[6];
-            if (this._DirezioneMenu == eDirezioneMenu.Orrizzontale)
+            if (this._DirezioneMenu == eDirezioneMenu.Orizzontale)
             {
                 // The six points trace the tab outline, ending where it began, with the corner cut
                 // at half the height; the 1 pixel inset keeps the right and bottom edges inside
@@ -295,7 +295,7 @@ Sometimes, you don't even know it happened."
             // reopen it every 500 ms.
             this.timerComparsa.Enabled = false;
             // Horizontal menus open below the tab; vertical ones open to its right, at the top.
-            if (this.DirezioneMenu == eDirezioneMenu.Orrizzontale)
+            if (this.DirezioneMenu == eDirezioneMenu.Orizzontale)
                 this.MenuArchivio.Show(this, new Point(this.Left, Bottom));
             else
                 this.MenuArchivio.Show(this, new Point(this.Width, 0));

@@ -306,7 +306,7 @@ namespace AlleMex.NetControls
             {
                 string FileArchivio = "";
                 if (!GetArchivio(ref FileArchivio)) { return null; }
-                return FileArchivio.Substring(FileArchivio.LastIndexOf('\\') + 1);
+                return Path.GetFileName(FileArchivio);
             }
             catch (Exception ex)
             {
@@ -635,9 +635,8 @@ namespace AlleMex.NetControls
                         Frm.Cursor.Current = Frm.Cursors.Default;
                         break;
                     case cTipoDatabase.eTipoDatabase.SQLServerCE:
-                        // Shrink works on the configured connection string, not the resolved
-                        // custom or default one.
-                        SqlCeEngine engine = new SqlCeEngine(StringaDiConnessione);
+                        // Shrink works on the archive in use, as the Access branch does.
+                        SqlCeEngine engine = new SqlCeEngine(GetStringaDiConnessione(true));
                         engine.Shrink();
                         break;
                     case cTipoDatabase.eTipoDatabase.SQLServer:

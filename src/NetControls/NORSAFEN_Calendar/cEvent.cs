@@ -146,6 +146,44 @@ namespace AlleMex.NetControls.NORSAFEN_Calendar {
     }
     
     /// <summary>
+    /// Evento del calendario: implementazione di <see cref="IEvent"/> con i valori iniziali
+    /// descritti dall'interfaccia.
+    /// </summary>
+    public class cEvent : IEvent {
+        public bool AllarmEnabled { get; set; }
+        public int AllarmHour { get; set; }
+        public int AllarmMinute { get; set; }
+        public string AllarmSoundFile { get; set; } = @"%systemroot%\Media\chimes.wav";
+        public DateTime Date { get; set; } = DateTime.Now;
+        public DateTime DateFiredAllarm { get; set; } = DateTime.Now;
+        public DateTime ExpiryDay { get; set; } = DateTime.MaxValue;
+        public bool Enabled { get; set; }
+        public RecurringFrequencies RecurringFrequency { get; set; }
+        public short RecurringGiorni { get; set; }
+        public string EventName { get; set; }
+        public string EventDescription { get; set; }
+        public int EventLengthInMinuts { get; set; }
+        public Color EventColor { get; set; }
+        public Font EventFont { get; set; }
+        public Color EventTextColor { get; set; }
+        public int Rank { get; set; }
+        public bool IgnoreTimeComponent { get; set; }
+        public bool ReadOnlyEvent { get; set; }
+        public bool TooltipEnabled { get; set; }
+        public bool ThisDayForwardOnly { get; set; }
+        public CustomRecurringFrequenciesHandler CustomRecurringFunction { get; set; }
+
+        /// <summary>
+        /// Copia indipendente: il font è clonato, così liberarne uno non tocca l'altro.
+        /// </summary>
+        public IEvent Clone() {
+            cEvent Copia = (cEvent)MemberwiseClone();
+            if (EventFont != null) Copia.EventFont = (Font)EventFont.Clone();
+            return Copia;
+        }
+    }
+
+    /// <summary>
     /// Summary description for RecurringFrequencies.
     /// </summary>
     public enum RecurringFrequencies {
