@@ -8,8 +8,8 @@ using System.Windows.Forms;
 namespace AlleMex.NetControls.Tests
 {
     /// <summary>
-    /// Test helper: answers the message boxes (and other modal forms of a given type name) that
-    /// the library opens while an action runs, and records their texts.
+    /// Test helper: answers the message boxes and file dialogs that the library opens while an
+    /// action runs, and records the texts of the boxes.
     /// </summary>
     static class MessageBoxes
     {
@@ -26,6 +26,16 @@ namespace AlleMex.NetControls.Tests
         /// </summary>
         internal static List<string> Answer(Action action, params DialogResult[] answers)
         {
+            return Answer(action, new string[0], answers);
+        }
+
+        /// <summary>
+        /// As above; each file dialog (Mono's) shown meanwhile gets the next name of files typed in
+        /// and its Open/Save button clicked.
+        /// </summary>
+        internal static List<string> Answer(Action action, string[] files, params DialogResult[] answers)
+        {
+            var nextFile = new Queue<string>(files);
             var seen = new List<string>();
             var handled = new HashSet<Form>();
             bool stop = false;
@@ -35,9 +45,20 @@ namespace AlleMex.NetControls.Tests
                 {
                     Form[] open;
                     try { open = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { continue; }
+                    handled.RemoveWhere(h => !h.Visible);
                     foreach (var f in open)
                     {
-                        if (f.GetType().Name != "MessageBoxForm" || handled.Contains(f) || !f.IsHandleCreated || !f.Visible) continue;
+                        if (handled.Contains(f) || !f.IsHandleCreated || !f.Visible) continue;
+                        if (f.GetType().Name == "DialogForm" && nextFile.Count > 0)
+                        {
+                            handled.Add(f);
+                            var dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                            Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                            string file = nextFile.Dequeue();
+                            f.BeginInvoke(new MethodInvoker(() => { ((ComboBox)field("fileNameComboBox")).Text = file; ((Button)field("openSaveButton")).PerformClick(); }));
+                            continue;
+                        }
+                        if (f.GetType().Name != "MessageBoxForm") continue;
                         handled.Add(f);
                         lock (seen) seen.Add(TextOf(f));
                         var answer = answers.Length == 0 ? DialogResult.OK : answers[Math.Min(seen.Count - 1, answers.Length - 1)];

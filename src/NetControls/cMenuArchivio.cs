@@ -383,7 +383,7 @@ namespace AlleMex.NetControls
 
             _TipoDatabase = cTipoDatabase.CalcolaTipoDataBase(FileName);
 
-            cTipoDatabase.eTipoDatabase TipoDB = cTipoDatabase.CalcolaTipoDataBase(GetArchivioDaStringa(this.StringaDiConnessione));
+            cTipoDatabase.eTipoDatabase TipoDB = cTipoDatabase.CalcolaTipoDataBase(this.StringaDiConnessione);
 
             switch (_TipoDatabase)
             {
