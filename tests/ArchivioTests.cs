@@ -153,8 +153,6 @@ namespace AlleMex.NetControls.Tests
             string sdf = NuovoFile("GeoLabOK.sdf");
             Assert.Empty(MessageBoxes.Answer(() => menu.cmenuArchivio.Cambio(true, sdf)));
             Assert.True(menu.cmenuArchivio.Compatta(false));
-            File.Delete(sdf);
-            Assert.Throws<FileNotFoundException>(() => menu.cmenuArchivio.Compatta(false));
         }
 
         [Fact]

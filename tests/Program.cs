@@ -27,7 +27,7 @@ namespace AlleMex.NetControls.Tests
                     Interlocked.Increment(ref failed);
                     Console.WriteLine("FAIL " + info.TestDisplayName + "\n  " + info.ExceptionMessage + "\n" + info.ExceptionStackTrace);
                 };
-                runner.OnExecutionComplete = info => finished.Set();
+                runner.OnExecutionComplete = info => finished.Set(); runner.OnTestStarting = info => Console.WriteLine("RUN " + info.TestDisplayName);
                 runner.Start(parallel: false);
                 finished.WaitOne();
                 while (runner.Status != AssemblyRunnerStatus.Idle) Thread.Sleep(100);
