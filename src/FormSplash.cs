@@ -33,7 +33,9 @@ namespace AlleMex {
                 }));
             }
             else {
-                this.ShowDialog();
+                // A message loop of its own, not ShowDialog: under Mono a modal loop disables the
+                // host's forms for good when the notice is disposed from the host's thread.
+                Application.Run(this);
             }
         }
 

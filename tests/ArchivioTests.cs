@@ -54,7 +54,14 @@ namespace AlleMex.NetControls.Tests
             string[] vecchi = { Path.Combine(cartella, "a.mdb"), Path.Combine(cartella, "b.mdb") };
             for (int i = 0; i < 2; i++) { File.WriteAllText(vecchi[i], ""); File.SetLastWriteTime(vecchi[i], DateTime.Today.AddDays(-3 + i)); }
 
-            Assert.True(menu.CreaCopiaBackup(false));
+            using (var ospite = new Form())
+            {
+                ospite.Show();
+                Assert.True(menu.CreaCopiaBackup(false));
+                System.Threading.Thread.Sleep(500);
+                Application.DoEvents();
+                Assert.True(ospite.Enabled);
+            }
             Assert.True(File.Exists(Path.Combine(cartella, "GeoLabOK - " + DateTime.Today.ToLongDateString() + ".mdb")));
             Assert.False(File.Exists(vecchi[0]));
             Assert.True(File.Exists(vecchi[1]));
