@@ -30,6 +30,7 @@ namespace AlleMex.Esempio
             menuArchivio.BackupNumeroGiorni = 7;
             menuArchivio.BackupPath = Path.Combine(Application.StartupPath, "Backup");
             menuAComparsa.Rete = true;
+            menuAComparsa.BackupPath = menuArchivio.BackupPath;
             foreach (UCMenuArchivioBase menu in new UCMenuArchivioBase[] { menuArchivio, menuAComparsa })
             {
                 menu.CambioArchivio += (sender, e) => true;

@@ -408,7 +408,11 @@ namespace AlleMex
 
             private static bool _ReadOnly;
             
-            internal CustomSection()
+            /// <summary>
+            /// Public, because Mono's configuration system creates the section through its public
+            /// default constructor when it saves a section read from the file.
+            /// </summary>
+            public CustomSection()
             {
                 // _Properties is static and is rebuilt by every constructor call, so all instances
                 // share the last collection built.

@@ -30,9 +30,12 @@ namespace AlleMex.NetControls.Tests
             return file;
         }
 
+        /// <summary>The menu as a host's next start makes it, after the first start encrypted the configuration.</summary>
         static MenuDiProva NuovoMenu()
         {
             Ambiente.PrimoAvvio();
+            cAppConfig.GetIstanza();
+            Ambiente.Riavvio();
             Ambiente.CreaArchivio();
             return new MenuDiProva { Rete = true };
         }
