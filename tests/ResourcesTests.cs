@@ -88,18 +88,19 @@ namespace AlleMex.NetControls.Tests
         [Fact]
         public void FormSplash_DieciAvvisiAlPiu_IlTimerEIlPulsanteDiChiusuraLiberanoIlPosto()
         {
+            var posti = (FormSplash[])typeof(FormSplash).GetField("FormSplashs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             using (var f = new Form())
             {
                 f.Show();
-                var avvisi = Enumerable.Range(0, 9).Select(i => Mostra("Avviso " + i, 0)).ToList();
-                avvisi.Add(Mostra("Avviso a tempo", 2000));
-                Assert.DoesNotContain(null, avvisi);
+                // Other notices of this process may hold slots: this fills the free ones.
+                var avvisi = Enumerable.Range(1, posti.Count(p => p == null) - 1).Select(i => Mostra("Avviso " + i, 0)).ToList();
+                var aTempo = Mostra("Avviso a tempo", 2000);
+                Assert.DoesNotContain(null, posti);
                 Assert.Null(FormSplash.Splash("Undicesimo", 0, false));
 
-                var aTempo = avvisi[9];
                 Assert.True(Attendi(() => aTempo.IsDisposed));
-                avvisi[9] = Mostra("Al posto di quello a tempo", 0);
-                Assert.NotNull(avvisi[9]);
+                avvisi.Add(Mostra("Al posto di quello a tempo", 0));
+                Assert.NotNull(avvisi.Last());
 
                 Chiudi(avvisi[0]);
                 avvisi[0] = Mostra("Al posto di quello chiuso", 0);
