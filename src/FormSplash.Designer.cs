@@ -18,6 +18,12 @@ namespace AlleMex {
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing) {
+            // The notice's message loop runs on its own thread, and only a dispose on that thread
+            // ends it (the timer and the daily backup dispose it from the host's thread).
+            if (disposing && InvokeRequired) {
+                Invoke(new MethodInvoker(() => Dispose()));
+                return;
+            }
             if (disposing && (components != null)) {
                 components.Dispose();
             }

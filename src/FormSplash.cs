@@ -34,8 +34,9 @@ namespace AlleMex {
             }
             else {
                 // A message loop of its own, not ShowDialog: under Mono a modal loop disables the
-                // host's forms for good when the notice is disposed from the host's thread.
-                Application.Run(this);
+                // host's forms for good when the notice is disposed from the host's thread. A
+                // notice already disposed, before this thread got here, gets no loop.
+                if (!this.IsDisposed) Application.Run(this);
             }
         }
 

@@ -98,7 +98,7 @@ namespace AlleMex.NetControls.Tests
                 Assert.DoesNotContain(null, posti);
                 Assert.Null(FormSplash.Splash("Undicesimo", 0, false));
 
-                Assert.True(Attendi(() => aTempo.IsDisposed));
+                Assert.True(Attendi(() => aTempo.IsDisposed && !Campo<BackgroundWorker>(aTempo, "ThreadSplash").IsBusy));
                 avvisi.Add(Mostra("Al posto di quello a tempo", 0));
                 Assert.NotNull(avvisi.Last());
 
