@@ -239,7 +239,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public double ValueToPixelPosition(double axisValue)
         {
-            double min = ScaleView.ViewMinimum, max = ScaleView.ViewMaximum;
+            double min, max;
+            ScaleView.Vista(out min, out max);
             RectangleF r = Rettangolo();
             double frazione = (Scala(axisValue) - min) / (max - min);
             return _Verticale ? r.Bottom - frazione * r.Height : r.Left + frazione * r.Width;
@@ -247,7 +248,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public double PixelPositionToValue(double position)
         {
-            double min = ScaleView.ViewMinimum, max = ScaleView.ViewMaximum;
+            double min, max;
+            ScaleView.Vista(out min, out max);
             RectangleF r = Rettangolo();
             double frazione = _Verticale ? (r.Bottom - position) / r.Height : (position - r.Left) / r.Width;
             return min + frazione * (max - min);
@@ -267,26 +269,28 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public bool IsZoomed { get; private set; }
 
+        /// <summary>Both ends of the view: the zoomed ones, or the axis's whole range.</summary>
+        internal void Vista(out double min, out double max)
+        {
+            if (IsZoomed)
+            {
+                min = _Minimo;
+                max = _Massimo;
+            }
+            else
+            {
+                _Axis.Intervallo(out min, out max);
+            }
+        }
+
         public double ViewMinimum
         {
-            get
-            {
-                if (IsZoomed) return _Minimo;
-                double min, max;
-                _Axis.Intervallo(out min, out max);
-                return min;
-            }
+            get { double min, max; Vista(out min, out max); return min; }
         }
 
         public double ViewMaximum
         {
-            get
-            {
-                if (IsZoomed) return _Massimo;
-                double min, max;
-                _Axis.Intervallo(out min, out max);
-                return max;
-            }
+            get { double min, max; Vista(out min, out max); return max; }
         }
 
         public double Position
