@@ -9,7 +9,7 @@ namespace AlleMex.NetControls.Tests
     /// </summary>
     static class Ambiente
     {
-        internal const string StringaConfigurata = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\GeoLabOK.mdb";
+        internal const string StringaConfigurata = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|/GeoLabOK.mdb";
 
         internal static string FileConfig => AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
         internal static string FileStringhe => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConnectionStrings.config");

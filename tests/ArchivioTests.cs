@@ -21,6 +21,7 @@ namespace AlleMex.NetControls.Tests
         class ComparsaDiProva : MenuArchivioAComparsa
         {
             internal bool Cambiato() => Changed();
+            internal void Muovi() => OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
         }
 
         static string NuovoFile(string nome)
@@ -129,13 +130,15 @@ namespace AlleMex.NetControls.Tests
         public void BackupCopiaLArchivioMaNonSuSeStesso()
         {
             var menu = NuovoMenu();
-            string archivio = Archivio(menu.cmenuArchivio);
+            // The archive's path as the file dialog returns it.
+            string archivio = Path.Combine(cGlobaleBase.GetDirectoryDataWritable(null), "GeoLabOK.mdb");
             string copia = Path.Combine(Ambiente.NuovaCartella(), "Copia.mdb");
             bool fatto = false;
             var messaggi = MessageBoxes.Answer(() => fatto = menu.cmenuArchivio.Backup(), new[] { archivio, copia }, DialogResult.Yes);
             Assert.True(fatto);
             Assert.Equal("archivio", File.ReadAllText(copia));
             Assert.Contains(messaggi, m => m.Contains("Operazione non consentita"));
+            Assert.Equal("archivio", File.ReadAllText(archivio));
         }
 
         [Fact]
@@ -177,6 +180,22 @@ namespace AlleMex.NetControls.Tests
             comparsa.cmenuArchivio.Cambio(true, "/dati/GeoLabOK.sdf");
             comparsa.Cambiato();
             Assert.True(compatta.Available);
+        }
+
+        [Fact]
+        public void LinguettaLontanaDaZeroApreIlMenuAlPassaggioDelMouse()
+        {
+            Ambiente.PrimoAvvio();
+            using (var form = new Form())
+            {
+                var comparsa = new ComparsaDiProva { Location = new System.Drawing.Point(10, 90) };
+                form.Controls.Add(comparsa);
+                form.Show();
+                comparsa.Refresh();
+                Cursor.Position = comparsa.PointToScreen(new System.Drawing.Point(5, comparsa.Height / 2));
+                comparsa.Muovi();
+                Assert.True(((Timer)typeof(MenuArchivioAComparsa).GetField("timerComparsa", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(comparsa)).Enabled);
+            }
         }
 
         [Fact]
@@ -236,7 +255,7 @@ namespace AlleMex.NetControls.Tests
             Assert.True(menu.IsPrincipale());
 
             string predefinito = NuovoFile("Default.mdb"), personale = NuovoFile("Personale.mdb");
-            menu.SettaDefault(Ambiente.StringaConfigurata.Replace(@"|DataDirectory|\GeoLabOK.mdb", predefinito));
+            menu.SettaDefault(Ambiente.StringaConfigurata.Replace(@"|DataDirectory|/GeoLabOK.mdb", predefinito));
             Assert.Equal(predefinito, Archivio(menu));
             Assert.True(menu.IsPrincipale());
 

@@ -16,6 +16,7 @@ namespace AlleMex.NetControls.Tests
             public void Su(int x, int y) => OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
             public void Rotella(int x, int y, int delta) => OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, x, y, delta));
             public void Tasto(Keys k) => OnKeyDown(new KeyEventArgs(k));
+            public void Entra() => OnMouseEnter(EventArgs.Empty);
         }
 
         static ChartProva Grafico()
@@ -59,6 +60,23 @@ namespace AlleMex.NetControls.Tests
             Assert.Equal(muoveY ? fine[1] : 10, p.YValues[0]);
             // Right and up on the screen are larger values.
             Assert.True(fine[0] > 10 && fine[1] > 10);
+        }
+
+        [Fact]
+        public void EntrataDelMouse_DaIlFuocoAlGrafico()
+        {
+            using (var form = new Form())
+            {
+                var testo = new TextBox();
+                var c = Grafico();
+                form.Controls.Add(testo);
+                form.Controls.Add(c);
+                form.Show();
+                testo.Focus();
+                Assert.True(testo.Focused);
+                c.Entra();
+                Assert.True(c.Focused);
+            }
         }
 
         [Fact]

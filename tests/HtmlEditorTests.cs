@@ -65,7 +65,7 @@ namespace AlleMex.NetControls.Tests
             string r = ModificaSalvaEsci(form, "<html><body>uno</body></html>", s => s.Replace("uno", "due"), new[] { file });
             Assert.Equal("<html><body>due</body></html>", r);
             Assert.Equal(r, File.ReadAllText(file));
-            Assert.EndsWith(file, form.Text);
+            Assert.Equal("FormHTMLEditor - " + file, form.Text);
         }
 
         [Fact]

@@ -23,6 +23,7 @@ namespace AlleMex.NetControls
         public FormHTMLEditor(bool GestoreFiles, bool TargetEmail)
         {
             InitializeComponent();
+            TitoloForm = this.Text;
             htmlEditor.TargetEmail = TargetEmail;
             this.GestoreFiles = GestoreFiles;
             if (GestoreFiles)

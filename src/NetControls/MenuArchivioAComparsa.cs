@@ -262,21 +262,21 @@ Sometimes, you don't even know it happened."
                 // The six points trace the tab outline, ending where it began, with the corner cut
                 // at half the height; the 1 pixel inset keeps the right and bottom edges inside
                 // the client area.
-                DisegnaMenu[0] = new Point(this.Right - this.Height / 2, this.Top);
-                DisegnaMenu[1] = new Point(this.Left, this.Top);
-                DisegnaMenu[2] = new Point(this.Left, this.Bottom - PixelTogliereRect);
-                DisegnaMenu[3] = new Point(this.Right - PixelTogliereRect, this.Bottom - PixelTogliereRect);
-                DisegnaMenu[4] = new Point(this.Right - PixelTogliereRect, this.Top + this.Height / 2);
-                DisegnaMenu[5] = new Point(this.Right - this.Height / 2, this.Top);
+                DisegnaMenu[0] = new Point(this.Width - this.Height / 2, 0);
+                DisegnaMenu[1] = new Point(0, 0);
+                DisegnaMenu[2] = new Point(0, this.Height - PixelTogliereRect);
+                DisegnaMenu[3] = new Point(this.Width - PixelTogliereRect, this.Height - PixelTogliereRect);
+                DisegnaMenu[4] = new Point(this.Width - PixelTogliereRect, this.Height / 2);
+                DisegnaMenu[5] = new Point(this.Width - this.Height / 2, 0);
             }
             else
             {
-                DisegnaMenu[0] = new Point(this.Right - PixelTogliereRect, this.Bottom - this.Width / 2);
-                DisegnaMenu[1] = new Point(this.Right - PixelTogliereRect, this.Top);
-                DisegnaMenu[2] = new Point(this.Left, this.Top);
-                DisegnaMenu[3] = new Point(this.Left, this.Bottom - PixelTogliereRect);
-                DisegnaMenu[4] = new Point(this.Right - this.Width / 2, this.Bottom - PixelTogliereRect);
-                DisegnaMenu[5] = new Point(this.Right - PixelTogliereRect, this.Bottom - this.Width / 2);
+                DisegnaMenu[0] = new Point(this.Width - PixelTogliereRect, this.Height - this.Width / 2);
+                DisegnaMenu[1] = new Point(this.Width - PixelTogliereRect, 0);
+                DisegnaMenu[2] = new Point(0, 0);
+                DisegnaMenu[3] = new Point(0, this.Height - PixelTogliereRect);
+                DisegnaMenu[4] = new Point(this.Width / 2, this.Height - PixelTogliereRect);
+                DisegnaMenu[5] = new Point(this.Width - PixelTogliereRect, this.Height - this.Width / 2);
             }
             if (this.gpMenuArchivio == null)
                 gpMenuArchivio = new System.Drawing.Drawing2D.GraphicsPath();
@@ -296,7 +296,7 @@ Sometimes, you don't even know it happened."
             this.timerComparsa.Enabled = false;
             // Horizontal menus open below the tab; vertical ones open to its right, at the top.
             if (this.DirezioneMenu == eDirezioneMenu.Orizzontale)
-                this.MenuArchivio.Show(this, new Point(this.Left, Bottom));
+                this.MenuArchivio.Show(this, new Point(0, Height));
             else
                 this.MenuArchivio.Show(this, new Point(this.Width, 0));
         }

@@ -146,6 +146,7 @@ namespace AlleMex.NetControls
         {
             if (DesignMode)
                 return;
+            this.Focus();
         }
 
         private void Grafico_MouseWheel(object sender, MouseEventArgs e)
