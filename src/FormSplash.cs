@@ -84,8 +84,10 @@ namespace AlleMex {
 
                 if (Blocking) {
                     // Polls every 100 ms until Stop clears Bloccato or a timer or Stop empties the
-                    // slot. Either condition ends the wait.
+                    // slot. Either condition ends the wait. The caller's messages are pumped, so
+                    // that the auto-close timer, which ticks on this thread, can end it.
                     while (FormSplashs[IndiceSplashVuoto] != null && FormSplashs[IndiceSplashVuoto].Bloccato) {
+                        Application.DoEvents();
                         System.Threading.Thread.Sleep(100);
                     }
                 }

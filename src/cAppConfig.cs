@@ -109,7 +109,7 @@ namespace AlleMex
 				}
 
 				// Without either section there is nothing to encrypt, and the StringaDiConnessione
-				// getter will later fail on a null section.
+				// getter will later return null.
 				if (ConnectoinStringSection == null || MyCustomSection == null) return;
 
 				try
@@ -198,9 +198,9 @@ namespace AlleMex
         {
             get
             {
-                // Throws if the constructor returned before the section was loaded. If decryption
-                // fails, this returns null after the error is shown.
-                if (MyCustomSection.IsEncript)
+                // Plain, and null, when the constructor returned before the section was loaded. If
+                // decryption fails, this returns null after the error is shown.
+                if (MyCustomSection != null && MyCustomSection.IsEncript)
                     return DecriptaStringa(_StringaDiConnessione);
                 else
                     return _StringaDiConnessione;
@@ -237,8 +237,10 @@ namespace AlleMex
                     MyCustomSection = GetCustomSection(config, Sezione);
                     if (MyCustomSection == null) return;
                     // The value is always encrypted, even when IsEncript is false, yet the getter
-                    // decrypts only when the flag is set. A null value gives a null cipher.
+                    // decrypts only when the flag is set. A null cipher (a null value, or a failed
+                    // encryption) is a failure and leaves the stored value as it is.
                     string CriptedValue = CriptaStringa(value);
+                    if (CriptedValue == null) return;
                     // Saves only when the ciphertext differs, which avoids rewriting the file for
                     // an unchanged value.
                     if (MyCustomSection.StringaDiConnessioneDefault != CriptedValue)
@@ -284,6 +286,7 @@ namespace AlleMex
                     MyCustomSection = GetCustomSection(config, Sezione);
                     if (MyCustomSection == null) return;
                     string CriptedValue = CriptaStringa(value);
+                    if (CriptedValue == null) return;
                     if (MyCustomSection.StringaDiConnessioneCustom != CriptedValue)
                     {
                         MyCustomSection.StringaDiConnessioneCustom = CriptedValue;

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace System.Data.SqlServerCe
 {
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         private readonly string connectionString;
 
@@ -21,6 +21,11 @@ namespace System.Data.SqlServerCe
             object dataSource;
             if (!builder.TryGetValue("Data Source", out dataSource) || !File.Exists(dataSource as string))
                 throw new FileNotFoundException("The database file cannot be found. Check the path to the database.", dataSource as string);
+        }
+
+        // Holds no file or connection between calls, so there is nothing to release.
+        public void Dispose()
+        {
         }
     }
 }

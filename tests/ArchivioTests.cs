@@ -72,6 +72,12 @@ namespace AlleMex.NetControls.Tests
 
             Assert.True(menu.CreaCopiaBackup(false));
             Assert.Equal(2, Directory.GetFiles(cartella).Length);
+
+            // SQL Server has no backup files: no daily backup, and no error.
+            menu.cmenuArchivio.Cambio(true, "/dati/GeoLabOK.mdf");
+            bool fatto = true;
+            Assert.Empty(MessageBoxes.Answer(() => fatto = menu.CreaCopiaBackup(false)));
+            Assert.False(fatto);
         }
 
         [Fact]
@@ -189,9 +195,12 @@ namespace AlleMex.NetControls.Tests
             using (var form = new Form())
             {
                 var comparsa = new ComparsaDiProva { Location = new System.Drawing.Point(10, 90) };
+                comparsa.Muovi();
                 form.Controls.Add(comparsa);
                 form.Show();
                 comparsa.Refresh();
+                comparsa.Refresh();
+                Assert.Equal(6, comparsa.gpMenuArchivio.PointCount);
                 Cursor.Position = comparsa.PointToScreen(new System.Drawing.Point(5, comparsa.Height / 2));
                 comparsa.Muovi();
                 Assert.True(((Timer)typeof(MenuArchivioAComparsa).GetField("timerComparsa", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(comparsa)).Enabled);

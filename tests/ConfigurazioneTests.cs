@@ -24,6 +24,13 @@ namespace AlleMex.NetControls.Tests
             Assert.Empty(messaggi);
             Assert.Equal(Ambiente.StringaConfigurata, letta);
             Assert.Equal(salvato, File.ReadAllText(Ambiente.FileStringhe));
+
+            // A file that cannot be read: the error is shown, and there is no string.
+            File.WriteAllText(Ambiente.FileConfig, "<configuration>");
+            Ambiente.Riavvio();
+            letta = "non letta";
+            Assert.Single(MessageBoxes.Answer(() => letta = cAppConfig.GetIstanza().StringaDiConnessione));
+            Assert.Null(letta);
         }
 
         [Fact]

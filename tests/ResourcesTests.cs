@@ -42,11 +42,13 @@ namespace AlleMex.NetControls.Tests
                 Application.DoEvents();
                 int avvisi = 0;
                 r.ChangedDate += (s, e) => avvisi++;
-                r.DataInizialeMinima = new DateTime(2001, 2, 3);
-                r.DataFinaleMassima = new DateTime(2049, 12, 31);
                 var oggi = DateTime.Today;
                 var mese = new DateTime(oggi.Year, oggi.Month, 1);
                 var anno = new DateTime(oggi.Year, 1, 1);
+                // The maximum ends with the year, so the switches between the yearly, maximum and
+                // date-range choices change only the start.
+                r.DataInizialeMinima = new DateTime(2001, 2, 3);
+                r.DataFinaleMassima = anno.AddYears(1).AddSeconds(-1);
 
                 void Verifica(string selettore, string pannello, RangeDateTime.eTipoRange tipo, DateTime da, DateTime a)
                 {
@@ -57,7 +59,7 @@ namespace AlleMex.NetControls.Tests
                 Verifica("bMensile", "pMensileAnnuale", RangeDateTime.eTipoRange.Mensile, mese, mese.AddMonths(1).AddSeconds(-1));
                 Verifica("bGiornaliero", "pGiornaliero", RangeDateTime.eTipoRange.Giornaliero, oggi, oggi.AddDays(1).AddMilliseconds(-1));
                 Verifica("bAnnuale", "pMensileAnnuale", RangeDateTime.eTipoRange.Annuale, anno, anno.AddYears(1).AddSeconds(-1));
-                Verifica("bTutto", "pMassimo", RangeDateTime.eTipoRange.MassimoIntervallo, new DateTime(2001, 2, 3), new DateTime(2049, 12, 31));
+                Verifica("bTutto", "pMassimo", RangeDateTime.eTipoRange.MassimoIntervallo, new DateTime(2001, 2, 3), anno.AddYears(1).AddSeconds(-1));
                 Verifica("bRangeDate", "pDate", RangeDateTime.eTipoRange.RangeOfDate, anno, anno.AddYears(1).AddSeconds(-1));
             }
         }
@@ -77,11 +79,17 @@ namespace AlleMex.NetControls.Tests
         }
 
         /// <summary>Clicks the notice's close button on the notice's own thread, as a user would.</summary>
-        static void Chiudi(FormSplash avviso)
+        static void Clicca(FormSplash avviso)
         {
             var pulsante = Campo<PictureBox>(avviso, "bChiude");
             var onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
             avviso.Invoke(new MethodInvoker(() => onClick.Invoke(pulsante, new object[] { EventArgs.Empty })));
+        }
+
+        /// <summary>Clicks the close button and waits for the notice and its thread to end.</summary>
+        static void Chiudi(FormSplash avviso)
+        {
+            Clicca(avviso);
             Assert.True(Attendi(() => avviso.IsDisposed && !Campo<BackgroundWorker>(avviso, "ThreadSplash").IsBusy));
         }
 
@@ -107,6 +115,13 @@ namespace AlleMex.NetControls.Tests
                 Assert.NotNull(avvisi[0]);
 
                 avvisi.ForEach(Chiudi);
+
+                // A blocking notice with a duration returns once its timer has closed it. Should it
+                // wait on, its close button is clicked after five seconds.
+                var tempo = Stopwatch.StartNew();
+                using (new System.Threading.Timer(_ => Array.ForEach(posti, p => { if (p != null) Clicca(p); }), null, 5000, Timeout.Infinite))
+                    Assert.Null(FormSplash.Splash("Bloccante", 300));
+                Assert.InRange(tempo.ElapsedMilliseconds, 300, 4999);
             }
         }
 

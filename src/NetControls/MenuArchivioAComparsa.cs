@@ -280,11 +280,15 @@ Sometimes, you don't even know it happened."
             }
             if (this.gpMenuArchivio == null)
                 gpMenuArchivio = new System.Drawing.Drawing2D.GraphicsPath();
-            // AddLines appends on every paint and the path is never reset, so it keeps every
-            // outline drawn so far; hit testing in the mouse-move handler matches any of them.
+            // The path is emptied on every paint, so it holds only the outline just drawn, which
+            // hit testing in the mouse-move handler matches.
+            gpMenuArchivio.Reset();
             gpMenuArchivio.AddLines(DisegnaMenu);
-            g.DrawLines(new Pen(FlowBrush), DisegnaMenu);
+            using (Pen PennaMenu = new Pen(FlowBrush))
+                g.DrawLines(PennaMenu, DisegnaMenu);
 
+            FlowBrush.Dispose();
+            StringFormatProps.Dispose();
             b.Dispose();
             f.Dispose();
             g.Dispose();
@@ -317,9 +321,9 @@ Sometimes, you don't even know it happened."
             Point p = System.Windows.Forms.Cursor.Position;
             Point e1 = this.PointToClient(p);
             // The path is filled only by DrawMenuArchivio during Paint, so a mouse move before the
-            // first paint finds it null; only points inside the drawn tab outline start the
-            // opening timer.
-            if (this.gpMenuArchivio.IsVisible(e1))
+            // first paint finds it null and starts nothing; only points inside the drawn tab
+            // outline start the opening timer.
+            if (this.gpMenuArchivio != null && this.gpMenuArchivio.IsVisible(e1))
             {
                 InizioComparsa();
             }

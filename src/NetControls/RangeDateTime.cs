@@ -21,9 +21,13 @@ namespace AlleMex.NetControls {
         /// While false, the DataIniziale and DataFinale setters store without raising ChangedDate,
         /// and the Anno, Mese and range picker handlers skip recalculation. Callers clear it, set
         /// the start, set it back and then set the end. One update then raises ChangedDate once,
-        /// from the end assignment, and only if the end actually changed.
+        /// from the end assignment, if the end or the start changed.
         /// </summary>
         bool Modificabile;
+        /// <summary>
+        /// The start changed while Modificabile was false; the next end assignment reports it.
+        /// </summary>
+        bool InizioCambiato;
         /// <summary>
         /// An unset current type is Giornaliero, the first enum member, so the load step selects
         /// the daily button by default.
@@ -68,6 +72,8 @@ namespace AlleMex.NetControls {
                 _DataIniziale = value;
                 if (Modificabile)
                     OnChangedDate();
+                else
+                    InizioCambiato = true;
             }
         }
 
@@ -77,11 +83,14 @@ namespace AlleMex.NetControls {
                 return _DataFinale;
             }
             private set {
-                if (_DataFinale == value)
+                // An equal end still raises ChangedDate when the start changed before it.
+                if (_DataFinale == value && !InizioCambiato)
                     return;
                 _DataFinale = value;
-                if (Modificabile)
+                if (Modificabile) {
+                    InizioCambiato = false;
                     OnChangedDate();
+                }
             }
         }
 

@@ -73,10 +73,17 @@ namespace AlleMex.NetControls
 
         protected void VaiA_Click()
         {
+            // Saved first so that the archive in use can be restored if a CambioArchivio
+            // subscriber rejects the switch, as in bCambio_Click.
+            string _old = "";
+            cmenuArchivio.GetArchivio(ref _old);
             // Does nothing when the main archive is already current.
             if (!cmenuArchivio.IsPrincipale() && cmenuArchivio.VaiADefault(true))
             {
-                Changed();
+                if (!Changed())
+                {
+                    cmenuArchivio.Cambio(true, _old);
+                }
             }
         }
 

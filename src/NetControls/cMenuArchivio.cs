@@ -594,7 +594,10 @@ namespace AlleMex.NetControls
                 var ConnectionStringDest = ConnectionStringSorg.Replace(strSorg, strDest);
 
                 // Access 2000 Jet (Use "Provider=Microsoft.ACE.OLEDB.12.0" for JRO.JetEngineClass)
-                ((JetEngine)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("DE88C160-FF2C-11D1-BB6F-00C04FAE22DA")))).CompactDatabase(ConnectionStringSorg, ConnectionStringDest);
+                JetCompac = Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("DE88C160-FF2C-11D1-BB6F-00C04FAE22DA")));
+                ((JetEngine)JetCompac).CompactDatabase(ConnectionStringSorg, ConnectionStringDest);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(JetCompac);
+                JetCompac = null;
 
                 var File_Orig = new System.IO.FileInfo(strDest);
 
@@ -636,8 +639,8 @@ namespace AlleMex.NetControls
                         break;
                     case cTipoDatabase.eTipoDatabase.SQLServerCE:
                         // Shrink works on the archive in use, as the Access branch does.
-                        SqlCeEngine engine = new SqlCeEngine(GetStringaDiConnessione(true));
-                        engine.Shrink();
+                        using (SqlCeEngine engine = new SqlCeEngine(GetStringaDiConnessione(true)))
+                            engine.Shrink();
                         break;
                     case cTipoDatabase.eTipoDatabase.SQLServer:
                         break;
@@ -816,6 +819,8 @@ namespace AlleMex.NetControls
                 }
 
                 var Files = GetBackups(_BackupPath);
+                // No backup files for this database type (SQL Server): no daily backup is made.
+                if (Files == null) return false;
                 var SortList = new SortedDictionary<DateTime, string>();
                 DateTime baseDate = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, 0, 0, 0);
                 System.IO.FileInfo CreationInfo = null;

@@ -20,16 +20,17 @@ namespace AlleMex.Start
                 {
                     player = new System.Media.SoundPlayer(Msg.FileAvvisoAcustico);
                     // Play is asynchronous; Stop in finally ends the sound once the box is closed
-                    // or the box fails to show.
-                    player.Play();
+                    // or the box fails to show. A missing or invalid sound file plays nothing, and
+                    // the message is shown all the same.
+                    try { player.Play(); }
+                    catch (Exception) { }
 
                     //Visualizzo il messaggio
                     System.Windows.Forms.MessageBox.Show(null, Msg.Messaggio, Msg.Titolo, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
                 catch (Exception)
                 {
-                    // An unreadable or invalid sound file skips the message entirely; nothing is
-                    // shown.
+                    // The box itself failed to show.
                     return; //<- nessuna azione nel caso succeda qualcosa chiudo semplicemente il thread
                 }
                 finally

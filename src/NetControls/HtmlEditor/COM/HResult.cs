@@ -19,7 +19,7 @@ namespace AlleMex.NetControls.HtmlEditor.COM
         internal const int  E_POINTER	        = unchecked((int)0x80004003);
         internal const int  E_ABORT	            = unchecked((int)0x80004004);
         internal const int  E_FAIL	            = unchecked((int)0x80004005);
-        internal const int  E_ACCESSDENIED	    = unchecked((int)0x80070006);
+        internal const int  E_ACCESSDENIED	    = unchecked((int)0x80070005);
         internal const int  E_HANDLE		    = unchecked((int)0x80070006);
         internal const int  E_INVALIDARG	    = unchecked((int)0x80070057);
         internal const int  E_UNEXPECTED	    = unchecked((int)0x8000FFFF);

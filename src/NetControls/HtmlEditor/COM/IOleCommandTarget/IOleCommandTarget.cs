@@ -19,8 +19,8 @@ namespace AlleMex.NetControls.HtmlEditor.COM.IOleCommandTarget
         int QueryStatus(
             ref Guid                pguidCmdGroup, 
             uint                    cCmds,
-            [MarshalAs(UnmanagedType.LPArray, SizeParamIndex=1)]
-                COM.OLECMD          prgCmds,
+            [In, Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex=1)]
+                COM.OLECMD[]        prgCmds,
             ref IntPtr              pCmdText);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
